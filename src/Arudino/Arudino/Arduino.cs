@@ -46,6 +46,7 @@ namespace ArduinoLEDs
 
         public void SwitchAll(AllLEDs allLEDs)
         {
+            this.WriteToPort("ALL " + allLEDs.ToString());
         }
 
         protected virtual void Dispose(bool disposing)
@@ -59,6 +60,8 @@ namespace ArduinoLEDs
 
         void WriteToPort(string strLineToWrite)
         {
+            this.port.BaudRate = this.BaudRate;
+            this.port.PortName = this.COMPort;
             this.port.Open();
             this.port.WriteLine(strLineToWrite);
             this.port.Close();

@@ -34,13 +34,13 @@ namespace ArduinoLEDs
             this.arduino.COMPort = this.GetCOMPort();
             this.arduino.BaudRate = this.GetBaudRate();
 
-            this.arduino.SwitchAll(AllLEDs.ON);
+            if (!IsPostBack)
+                this.arduino.SwitchAll(AllLEDs.ON);
         } // End of PageLoad()
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack)
-                this.PageLoad();
+            this.PageLoad();
         }
 
         protected void txtRedValue_TextChanged(object sender, EventArgs e)
