@@ -41,10 +41,11 @@ namespace ArduinoLEDs.Tests
             return strPage;
         }
 
+        // Posts every field as a browser does; only the moved slider's line may reach the board.
         void MoveSlider(string strTextBox, string strLabel, string strValue, string strExpectedLine)
         {
             NameValueCollection form = new NameValueCollection();
-            foreach (Match match in Regex.Matches(this.Open(), "name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
+            foreach (Match match in Regex.Matches(this.Open(), "name=\"(\\w+)\" id=\"\\w+\"[^>]*? value=\"([^\"]*)\""))
                 form[match.Groups[1].Value] = match.Groups[2].Value;
             form["__EVENTTARGET"] = strTextBox;
             form[strTextBox] = strValue;
@@ -54,8 +55,7 @@ namespace ArduinoLEDs.Tests
             string[] strLines = this.WaitForLine(intFrom, strExpectedLine);
 
             Assert.Contains("<span id=\"" + strLabel + "\">" + strValue + "</span>", strPage);
-            Assert.Contains(strExpectedLine, strLines);
-            Assert.DoesNotContain("ALL ON", strLines);
+            Assert.Equal(new[] { strExpectedLine }, strLines.Where(strLine => strLine != "ALL OFF" && strLine != ""));
         }
 
         [Fact]

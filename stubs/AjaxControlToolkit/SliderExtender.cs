@@ -17,10 +17,13 @@ namespace AjaxControlToolkit
             base.OnPreRender(e);
 
             TextBox txtTarget = (TextBox)this.NamingContainer.FindControl(this.TargetControlID);
+            if (txtTarget.Text == "")
+                txtTarget.Text = this.Minimum.ToString();
             txtTarget.TextMode = TextBoxMode.Range;
             txtTarget.Attributes["type"] = "range";
             txtTarget.Attributes["min"] = this.Minimum.ToString();
             txtTarget.Attributes["max"] = this.Maximum.ToString();
+            txtTarget.Attributes["value"] = txtTarget.Text;
         }
     }
 }
