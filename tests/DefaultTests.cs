@@ -37,7 +37,7 @@ namespace ArduinoLEDs.Tests
         {
             int intFrom = this.ReadBoard().Length;
             string strPage = this.client.DownloadString(strUrl);
-            this.WaitForLine(intFrom, "ALL ON");
+            Assert.Contains("ALL ON", this.WaitForLine(intFrom, "ALL ON"));
             return strPage;
         }
 
@@ -56,14 +56,13 @@ namespace ArduinoLEDs.Tests
 
             Assert.Contains("<span id=\"" + strLabel + "\">" + strValue + "</span>", strPage);
             Assert.Equal(new[] { strExpectedLine }, strLines.Where(strLine => strLine != "ALL OFF" && strLine != ""));
-        }
+
+        } // End of void MoveSlider(string strTextBox, string strLabel, string strValue, string strExpectedLine)
 
         [Fact]
         public void OpeningThePageSwitchesAllLEDsOn()
         {
-            int intFrom = this.ReadBoard().Length;
-            this.client.DownloadString(strUrl);
-            Assert.Contains("ALL ON", this.WaitForLine(intFrom, "ALL ON"));
+            this.Open();
         }
 
         [Fact]
