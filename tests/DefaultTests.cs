@@ -63,6 +63,34 @@ namespace ArduinoLEDs.Tests
         public void OpeningThePageSwitchesAllLEDsOn()
         {
             this.Open();
+
+            // Pages that are done with leave the LEDs on ("COM8", as a page names it, is the stand-in board here).
+            Directory.SetCurrentDirectory(strSite);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Thread.Sleep(500);
+            int intFrom = this.ReadBoard().Length;
+            for (int i = 0; i < 3; i++)
+                new Default();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Thread.Sleep(500);
+            Assert.DoesNotContain("ALL OFF", this.ReadBoard().Substring(intFrom));
+
+            // A port in Web.config that isn't there fails the page; once it is set right, the page opens again.
+            string strConfig = File.ReadAllText(strSite + "Web.config");
+            try
+            {
+                File.WriteAllText(strSite + "Web.config", strConfig.Replace("COM8", "COM9"));
+                Thread.Sleep(2000);
+                Assert.Throws<WebException>(() => this.client.DownloadString(strUrl));
+            }
+            finally
+            {
+                File.WriteAllText(strSite + "Web.config", strConfig);
+            }
+            Thread.Sleep(2000);
+            this.Open();
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System.IO.Ports;
+using System.Runtime.CompilerServices;
 using System.Web;
 
 
@@ -29,7 +30,14 @@ namespace ArduinoLEDs
 
         ~Arduino()
         {
-            this.WriteToPort("ALL OFF");
+            try
+            {
+                this.WriteToPort("ALL OFF");
+            }
+            catch (System.Exception)
+            {
+                // An exception on the finalizer thread would end the whole process.
+            }
         }
 
         public Arduino(int intBaudRate, string strCOMPort)
@@ -58,6 +66,7 @@ namespace ArduinoLEDs
             }
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         void WriteToPort(string strLineToWrite)
         {
             this.port.BaudRate = this.BaudRate;

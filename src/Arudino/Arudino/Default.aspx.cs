@@ -9,7 +9,9 @@ namespace ArduinoLEDs
     public partial class Default : System.Web.UI.Page
     {
 
-        Arduino arduino = new Arduino(9600, "COM8");
+        // One Arduino for all pages: its finalizer switches all LEDs off when the application ends.
+        static Arduino sharedArduino = new Arduino(9600, "COM8");
+        Arduino arduino = Default.sharedArduino;
 
         ~Default()
         {
