@@ -91,7 +91,8 @@ namespace ArduinoLEDs.Tests
             }
             Thread.Sleep(2000);
             this.Open();
-        }
+
+        } // End of public void OpeningThePageSwitchesAllLEDsOn()
 
         [Fact]
         public void MovingAnLEDSliderShowsItsValueAndFadesThatLED()
