@@ -35,7 +35,7 @@
         <p>
             BiGreen
             <asp:TextBox ID="txtBiGreen" runat="server" AutoPostBack="true" OnTextChanged="txtBiGreen_TextChanged" />
-            <ajaxToolkit:SliderExtender ID="cliBiGreen" runat="server" TargetControlID="txtBiGreen" Minimum="0" Maximum="255" />
+            <ajaxToolkit:SliderExtender ID="sliBiGreen" runat="server" TargetControlID="txtBiGreen" Minimum="0" Maximum="255" />
             <asp:Label ID="lblBiGreen" runat="server" />
         </p>
         <p>

@@ -32,7 +32,7 @@ namespace ArduinoLEDs
 
         protected global::System.Web.UI.WebControls.TextBox txtBiGreen;
 
-        protected global::AjaxControlToolkit.SliderExtender cliBiGreen;
+        protected global::AjaxControlToolkit.SliderExtender sliBiGreen;
 
         protected global::System.Web.UI.WebControls.Label lblBiGreen;
 
